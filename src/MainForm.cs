@@ -168,11 +168,13 @@ namespace MandelbrotViwer
 		{
 			InitializeComponent();
 
-			// Fixes the window size, so the picture box, and the crop rectangles in
-			// buttonSaveImg_Click that depend on it, keep their 640x640 size.
+			// Fixes the window size, and keeps the picture box at its designed 640x640 when the
+			// form is scaled for a larger font, since the crop rectangles in buttonSaveImg_Click
+			// depend on it.
 			this.MaximumSize = this.Size;
 			this.MinimumSize = this.Size;
 			this.MaximizeBox = false;
+			this.pictureBox.Size = new Size(640, 640);
 
 			this.m_strFormText = this.Text;
 
