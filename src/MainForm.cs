@@ -454,28 +454,28 @@ namespace MandelbrotViwer
 			// shape is not a Julia type.
 			var jdva = convertDouble().ToString();
 			var jdvb = convertDouble().ToString();
-			if (ShapeTypeInfo.IsJulia(shapeType))
-			{
-				this.textBoxJuliaDefaultA.Text = jdva;
-				this.textBoxJuliaDefaultB.Text = jdvb;
-			}
 
 			this.buttonColor1.BackColor = System.Drawing.Color.FromArgb(convertInt());
 			this.buttonColor2.BackColor = System.Drawing.Color.FromArgb(convertInt());
 			this.buttonColor3.BackColor = System.Drawing.Color.FromArgb(convertInt());
 			this.buttonColor4.BackColor = System.Drawing.Color.FromArgb(convertInt());
-			// Selecting the shape last fires SelectedIndexChanged. That can replace the a and b
-			// just loaded with values saved for that type in m_juliaInputDict. If no item matches
-			// the shape id, the selection is left unchanged.
+			// Selecting the shape fires SelectedIndexChanged, which fills a and b with the values
+			// saved for that type in m_juliaInputDict or with its defaults, so the string's a and b
+			// are written after it. If no item matches the shape id, the selection is left unchanged.
 			int index = 0;
 			foreach (ShapeTypeInfo shapeTypeInfo in this.comboBoxShapeType.Items)
 			{
 				if (shapeTypeInfo.GetShapeType() == shapeType)
 				{
 					this.comboBoxShapeType.SelectedIndex = index;
-					return;
+					break;
 				}
 				index++;
+			}
+			if (ShapeTypeInfo.IsJulia(shapeType))
+			{
+				this.textBoxJuliaDefaultA.Text = jdva;
+				this.textBoxJuliaDefaultB.Text = jdvb;
 			}
 		}
 
