@@ -287,9 +287,8 @@ namespace MandelbrotViwer
 			{
 				if (this.m_isDebug)
 				{
-					// Adding the elapsed time to DateTime.MinValue lets the "s.fff" format print
-					// seconds and milliseconds. The seconds field wraps past 59.
-					this.Text = this.m_strFormText + " " + (DateTime.MinValue + stopwatch.Elapsed).ToString("s.fff") + "s";
+					// The whole elapsed time in seconds with milliseconds, also past a minute.
+					this.Text = this.m_strFormText + " " + stopwatch.Elapsed.TotalSeconds.ToString("0.000") + "s";
 				}
 				else
 				{
