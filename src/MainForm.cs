@@ -397,7 +397,7 @@ namespace MandelbrotViwer
 		private string ToBase64()
 		{
 			// Layout: shape int, four range doubles, repeat int, two Julia doubles, four ARGB
-			// ints, 68 bytes in all. FromBase64 must read the same order, and BitConverter uses
+			// ints, 72 bytes in all. FromBase64 must read the same order, and BitConverter uses
 			// the machine's byte order.
 			List<byte> bytes = new List<byte>();
 			Action<int> convertInt = numValue => { bytes.AddRange(BitConverter.GetBytes(numValue)); };
@@ -429,7 +429,7 @@ namespace MandelbrotViwer
 			int bytesIdx = 0;
 			Func<int> convertInt = () =>
 			{
-				// A string shorter than 68 bytes throws here. buttonBase64Imp_Click reports this
+				// A string shorter than 72 bytes throws here. buttonBase64Imp_Click reports this
 				// as a general failure.
 				int ret = BitConverter.ToInt32(bytes, bytesIdx);
 				bytesIdx += 4;
