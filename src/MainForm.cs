@@ -1023,6 +1023,7 @@ namespace MandelbrotViwer
 						break;
 				}
 				destBitmap.Save(saveFilePath, imageFormat);
+				destBitmap.Dispose();
 			}
 		}
 	}
