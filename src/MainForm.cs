@@ -259,7 +259,7 @@ namespace MandelbrotViwer
 					{
 						for (int nY = 0; nY < nHeight; nY++)
 						{
-							int nValue = this.Conpute(nX, nY, shapeType);
+							int nValue = this.Compute(nX, nY, shapeType);
 
 							bitmapPlus.SetPixel(nX, nY, this.GetColor(colorInfo, nValue));
 						}
@@ -563,7 +563,7 @@ namespace MandelbrotViwer
 		/// <param name="nX">横位置(ピクセル)</param>
 		/// <param name="nY">縦位置(ピクセル)</param>
 		/// <returns>収束回数</returns>
-		private int Conpute(int nX, int nY, ShapeType shapeType)
+		private int Compute(int nX, int nY, ShapeType shapeType)
 		{
 			int nRetValue = 0;
 			switch (shapeType)
@@ -860,12 +860,12 @@ namespace MandelbrotViwer
 		/// <param name="e"></param>
 		private void buttonCalcPlus_Click(object sender, EventArgs e)
 		{
-			int nReperatMax = 0;
-			if (int.TryParse(this.textBoxRepeatMax.Text, out nReperatMax))
+			int nRepeatMax = 0;
+			if (int.TryParse(this.textBoxRepeatMax.Text, out nRepeatMax))
 			{
 				// Can overflow int for very large input, since no check is made before adding.
-				nReperatMax += 256;
-				this.textBoxRepeatMax.Text = nReperatMax.ToString();
+				nRepeatMax += 256;
+				this.textBoxRepeatMax.Text = nRepeatMax.ToString();
 			}
 		}
 
@@ -876,16 +876,16 @@ namespace MandelbrotViwer
 		/// <param name="e"></param>
 		private void buttonCalcMinus_Click(object sender, EventArgs e)
 		{
-			int nReperatMax = 0;
-			if (int.TryParse(this.textBoxRepeatMax.Text, out nReperatMax))
+			int nRepeatMax = 0;
+			if (int.TryParse(this.textBoxRepeatMax.Text, out nRepeatMax))
 			{
 				// Stops when the value is below 256, so the field never goes negative.
-				if (nReperatMax < 256)
+				if (nRepeatMax < 256)
 				{
 					return;
 				}
-				nReperatMax -= 256;
-				this.textBoxRepeatMax.Text = nReperatMax.ToString();
+				nRepeatMax -= 256;
+				this.textBoxRepeatMax.Text = nRepeatMax.ToString();
 			}
 		}
 
