@@ -520,7 +520,7 @@ namespace MandelbrotViwer
 			this.Controls.Add(this.pictureBox);
 			this.Name = "MainForm";
 			this.Text = "VALSANEX Mandelbrot Viwer";
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
