@@ -451,8 +451,8 @@ namespace MandelbrotViwer
 
 			// Both doubles are always read so the colours that follow stay aligned, even when the
 			// shape is not a Julia type.
-			var jdva = convertDouble().ToString();
-			var jdvb = convertDouble().ToString();
+			var strJuliaDefaultA = convertDouble().ToString();
+			var strJuliaDefaultB = convertDouble().ToString();
 
 			this.buttonColor1.BackColor = System.Drawing.Color.FromArgb(convertInt());
 			this.buttonColor2.BackColor = System.Drawing.Color.FromArgb(convertInt());
@@ -473,8 +473,8 @@ namespace MandelbrotViwer
 			}
 			if (ShapeTypeInfo.IsJulia(shapeType))
 			{
-				this.textBoxJuliaDefaultA.Text = jdva;
-				this.textBoxJuliaDefaultB.Text = jdvb;
+				this.textBoxJuliaDefaultA.Text = strJuliaDefaultA;
+				this.textBoxJuliaDefaultB.Text = strJuliaDefaultB;
 			}
 		}
 
