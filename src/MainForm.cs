@@ -235,7 +235,7 @@ namespace MandelbrotViwer
 			stopwatch.Start();
 			try
 			{
-				this.Text = this.m_strFormText + " 描画中... " + 0 + "%";
+				this.Text = this.m_strFormText + " 描画中... 0%";
 
 				// 設定情報取得
 				this.SetPlotCondition();
@@ -403,8 +403,7 @@ namespace MandelbrotViwer
 			Action<int> convertInt = numValue => { bytes.AddRange(BitConverter.GetBytes(numValue)); };
 			Action<double> convertDouble = numValue => { bytes.AddRange(BitConverter.GetBytes(numValue)); };
 
-			int nVal = (int)(this.comboBoxShapeType.SelectedItem as ShapeTypeInfo).GetShapeType();
-			convertInt(nVal);
+			convertInt((int)(this.comboBoxShapeType.SelectedItem as ShapeTypeInfo).GetShapeType());
 
 			convertDouble(this.m_dXStart);
 			convertDouble(this.m_dXEnd);
